@@ -23,6 +23,7 @@ namespace I2.Loc
         index = 0;
       else
         index = (index + 1) % languages.Count;
+      LocalizationManager.CurrentLanguage = languages[index];
       Invoke("test", 3);
     }
 	}
