@@ -60,6 +60,14 @@ public class InputFieldWithSlider : MonoBehaviour {
 
     public void SliderValueUpdate(float val)
     {
+        // On the exponential curve 0 gives 1 and 1 gives MaxValue; otherwise the value is linear.
+        float result;
+        if (ExponentialCurve)
+            result = Mathf.Exp(val * expFactor);
+        else
+            result = val * MaxValue;
+
+        myField.text = Mathf.Clamp(Mathf.RoundToInt(result), MinValue, MaxValue).ToString();
     }
 
 

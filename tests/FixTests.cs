@@ -18,3 +18,17 @@ public class ToggleLanguageTests
         Assert.Equal("Italian", LocalizationManager.CurrentLanguage);
     }
 }
+
+public class SliderTests
+{
+    [Fact]
+    public void TheSliderPutsItsValueOnTheExponentialCurveIntoTheField()
+    {
+        App.Start();
+        Assert.Contains("DreamTotal: 100.000 €", App.Run("slide DreamPriceSlider 1"));
+        Assert.Equal("100000", App.Get<InputField>("DreamPriceField").text);
+        Assert.Equal(100000, App.Controller.DreamValue);
+        App.Run("slide DreamPriceSlider 0.5");
+        Assert.Equal(316, App.Controller.DreamValue);
+    }
+}
