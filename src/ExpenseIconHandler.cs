@@ -31,12 +31,12 @@ public class ExpenseIconHandler : MonoBehaviour
     }
 
     /// <summary>
-    /// Colours the price as WHIMS, then MyPrice takes this ID's default price from the database.
+    /// Shows this ID's default price from the database, coloured as WHIMS.
     /// </summary>
     public void Setup(int ID)       //!< This functions sets the icon to display information about the corresponding expense.
     {
+        MyPrice = ExpensesDB.ElementDefaultPrice(ID);
         Setup(ID, MyPrice, GUIMainController.ExpenseEnum.WHIMS);
-        MyPrice = ExpensesDB.ElementDefaultPrice(this.ID);
     }
 
     public void Setup(int ID, int price, GUIMainController.ExpenseEnum listIndex)

@@ -18,6 +18,7 @@ internal static class App
     {
         Console.SetOut(screen);
         screen.GetStringBuilder().Clear();
+        I2.Loc.LocalizationManager.CurrentLanguage = "Italian";
         Program.Start("--screen", size);
         return Printed();
     }

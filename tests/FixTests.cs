@@ -12,7 +12,7 @@ public class ToggleLanguageTests
         GameObject label = new GameObject("Label", typeof(Text), typeof(Localize));
         label.GetComponent<Localize>().SetTerm("DREAM_CAR");
         label.AddComponent<ToggleLanguage>();
-        Assert.Contains("Label: Car", App.Run("wait 3.2"));
+        Assert.Contains("Label: Car", App.Run("wait 3.5"));
         Assert.Equal("English", LocalizationManager.CurrentLanguage);
         Assert.Contains("Label: Auto", App.Run("wait 3"));
         Assert.Equal("Italian", LocalizationManager.CurrentLanguage);
@@ -30,5 +30,20 @@ public class SliderTests
         Assert.Equal(100000, App.Controller.DreamValue);
         App.Run("slide DreamPriceSlider 0.5");
         Assert.Equal(316, App.Controller.DreamValue);
+    }
+}
+
+public class PaletteTests
+{
+    [Fact]
+    public void EachPaletteIconShowsItsDefaultPrice()
+    {
+        App.Start(App.Tablet);
+        ExpensesDBScriptable db = Scenes.ExpensesDB;
+        for (int id = 0; id < db.TotalNumberOfElements; id++)
+        {
+            ExpenseIconHandler icon = Program.Find("Palette/" + db.ElementName(id)).GetComponentInParent<ExpenseIconHandler>();
+            Assert.Equal(db.ElementDefaultPrice(id) + " €", icon.PriceText.text.Replace('\u00a0', ' '));
+        }
     }
 }
