@@ -34,9 +34,9 @@ public class Calculator : MonoBehaviour
         GUIController.SetSavingsText((int)(salary - (GUIController.GetTotalByMonth(0) + GUIController.SavingValue)));
 
         int i = 0;
-        // The loop stops only once the balance strictly exceeds the dream value, and the month
-        // that crosses it is counted.
-        while (myBalance <= totalSavings)
+        // The loop stops once the balance reaches the dream value, and the month that reaches it
+        // is counted.
+        while (myBalance < totalSavings)
         {
             float totalExpenses = GUIController.GetTotalByMonth(i) + GUIController.SavingValue;
             float leftOverSalary = salary - totalExpenses;

@@ -22,9 +22,9 @@ public class ScriptableExpensesHandler : ScriptableObject
     int amount = 0;
     foreach(SimpleExpense item in TotalExpensesList)
     {
-      // MonthsLeft of -1 marks an expense with no end. Others count while month <= MonthsLeft,
-      // e.g. MonthsLeft 3 counts for month 3 but not month 4.
-      if (item.MonthsLeft == -1 || month <= item.MonthsLeft)
+      // MonthsLeft of -1 marks an expense with no end. Others count while month < MonthsLeft,
+      // months counted from 0, e.g. MonthsLeft 3 counts for months 0 to 2 but not month 3.
+      if (item.MonthsLeft == -1 || month < item.MonthsLeft)
         amount += item.CurrentPrice;
     }
     return amount;

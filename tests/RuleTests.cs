@@ -18,11 +18,13 @@ public class CalculatorTests
         return App.Controller.ResultText.text;
     }
 
-    [Fact]
-    public void MonthsToTheDreamCountTheMonthThatReachesIt()
+    [Theory]
+    [InlineData(1200, "Mesi per il sogno: 12")]
+    [InlineData(1250, "Mesi per il sogno: 13")]
+    public void MonthsToTheDreamCountTheMonthThatReachesIt(float dream, string result)
     {
-        Start(1250, 100, 0);
-        Assert.Equal("Mesi per il sogno: 13", Months());
+        Start(dream, 100, 0);
+        Assert.Equal(result, Months());
         Assert.Equal("Ti restano 100 € al mese", App.Controller.SavingsText.text);
     }
 
@@ -54,6 +56,17 @@ public class ScriptableExpensesHandlerTests
         Assert.Equal(3, handler.IDOf(0, 0));
         Assert.Equal(-2, handler.IDOf(0, 1));
         Assert.Equal(-1, handler.IDOf(1, 0));
+    }
+
+    [Fact]
+    public void ATimedExpenseCountsForItsMonthsOnly()
+    {
+        ScriptableExpensesHandler handler = ScriptableObject.CreateInstance<ScriptableExpensesHandler>();
+        handler.AddExpense(1, 100, 0, 12);
+        handler.AddExpense(2, 10, 0, -1);
+        Assert.Equal(110, handler.TotalExpenseByMonth(11));
+        Assert.Equal(10, handler.TotalExpenseByMonth(12));
+        Assert.Equal(10, handler.TotalExpenseByMonth(9999));
     }
 
     [Fact]
