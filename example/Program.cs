@@ -51,18 +51,20 @@ public static class Program
     public static void Execute(string line)
     {
         Console.WriteLine("> " + line);
-        string[] words = line.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
-        if (words.Length == 0)
+        string trimmed = line.Trim();
+        int space = trimmed.IndexOf(' ');
+        string verb = space < 0 ? trimmed : trimmed.Substring(0, space);
+        string rest = space < 0 ? string.Empty : trimmed.Substring(space + 1);
+        if (verb.Length == 0)
             return;
-        string rest = line.Trim().Length > words[0].Length ? line.Trim().Substring(words[0].Length + 1) : string.Empty;
         try
         {
-            if (words[0] == "wait" && float.TryParse(rest, NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds))
+            if (verb == "wait" && float.TryParse(rest, NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds))
             {
                 RunFrames(seconds);
                 return;
             }
-            if (!Deliver(words[0], rest))
+            if (!Deliver(verb, rest))
                 return;
         }
         catch (Exception e)
