@@ -51,10 +51,9 @@ public static class Program
     public static void Execute(string line)
     {
         Console.WriteLine("> " + line);
-        string trimmed = line.Trim();
-        int space = trimmed.IndexOf(' ');
-        string verb = space < 0 ? trimmed : trimmed.Substring(0, space);
-        string rest = space < 0 ? string.Empty : trimmed.Substring(space + 1);
+        string[] command = FirstWord(line.Trim());
+        string verb = command[0];
+        string rest = command[1];
         if (verb.Length == 0)
             return;
         try
@@ -86,6 +85,15 @@ public static class Program
             EngineHost.RunFrame(FRAME);
     }
 
+    /// <summary>
+    /// The first word of s and what follows its space, empty when nothing does.
+    /// </summary>
+    private static string[] FirstWord(string s)
+    {
+        int space = s.IndexOf(' ');
+        return space < 0 ? new[] { s, string.Empty } : new[] { s.Substring(0, space), s.Substring(space + 1) };
+    }
+
     private static bool Deliver(string verb, string rest)
     {
         int space = rest.LastIndexOf(' ');
@@ -96,11 +104,10 @@ public static class Program
             case "click":
                 return Target<Button>(rest, true, b => b.onClick.Invoke());
             case "type":
-                string field = rest.Split(' ')[0];
-                string text = rest.Length > field.Length ? rest.Substring(field.Length + 1) : string.Empty;
-                return Target<InputField>(field, false, f =>
+                string[] typed = FirstWord(rest);
+                return Target<InputField>(typed[0], false, f =>
                 {
-                    f.text = text;
+                    f.text = typed[1];
                     f.onEndEdit.Invoke(f.text);
                 });
             case "slide":
