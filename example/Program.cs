@@ -13,7 +13,7 @@ using UnityEngine.UI;
 /// </summary>
 public static class Program
 {
-    private const float FRAME = 0.1f;
+    private const float FRAME = 1f / 60;
 
     public static void Main(string[] args)
     {

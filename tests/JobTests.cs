@@ -128,14 +128,16 @@ public class PhoneExpenseTests
     public void AnIconOpensItsPriceWhichANewPriceReplacesAndZeroDeletes()
     {
         App.Start();
-        App.Controller.AddToList(0, 300, 1, -1);
-        App.Run("wait 0.1");
-        App.Run("click Needs/Cibo");
-        Assert.Equal("300", App.Get<InputField>("PriceField").text);
-        Assert.Contains("PriceText: 350 €", App.Run("type PriceField 350", "click ConfirmNeed"));
-        App.Run("click Needs/Cibo", "type PriceField 0", "click ConfirmNeed");
-        Assert.Empty(Scenes.ExpensesHandler.TotalExpensesList);
-        Assert.Null(Program.Find("Needs/Cibo"));
+        App.Run("click Needs/AddButton", "swipe ExpenseCarousel 1", "type PriceField 700", "click ConfirmNeed");
+        App.Run("click Needs/AddButton", "swipe ExpenseCarousel 1", "type PriceField 30", "click ConfirmNeed");
+        Assert.Contains("ExpenseName: Affitto", App.Run("click Needs/Affitto"));
+        Assert.Equal("700", App.Get<InputField>("PriceField").text);
+        string shown = App.Run("type PriceField 400", "click ConfirmNeed");
+        Assert.Contains("PriceText: 400 €", shown);
+        Assert.Contains("NeedsTotal: Totale: 430 €", shown);
+        App.Run("click Needs/Affitto", "type PriceField 0", "click ConfirmNeed");
+        Assert.Single(Scenes.ExpensesHandler.TotalExpensesList);
+        Assert.Null(Program.Find("Needs/Affitto"));
     }
 }
 
