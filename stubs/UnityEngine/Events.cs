@@ -26,6 +26,24 @@ namespace UnityEngine.Events
                 copy.listeners.Add(d.Target is Object t && map.TryGetValue(t, out Object n) ? Delegate.CreateDelegate(d.GetType(), n, d.Method) : d);
             return copy;
         }
+
+        /// <summary>
+        /// Calls each listener; one that throws is logged and the others still run, as in Unity.
+        /// </summary>
+        protected void InvokeEach(Action<Delegate> call)
+        {
+            foreach (Delegate listener in listeners.ToArray())
+            {
+                try
+                {
+                    call(listener);
+                }
+                catch (Exception e)
+                {
+                    EngineHost.LogException(e);
+                }
+            }
+        }
     }
 
     public class UnityEvent : UnityEventBase
@@ -37,17 +55,7 @@ namespace UnityEngine.Events
 
         public void Invoke()
         {
-            foreach (UnityAction call in listeners.ToArray())
-            {
-                try
-                {
-                    call();
-                }
-                catch (Exception e)
-                {
-                    EngineHost.LogException(e);
-                }
-            }
+            InvokeEach(call => ((UnityAction)call)());
         }
     }
 
@@ -60,17 +68,7 @@ namespace UnityEngine.Events
 
         public void Invoke(T0 arg0)
         {
-            foreach (UnityAction<T0> call in listeners.ToArray())
-            {
-                try
-                {
-                    call(arg0);
-                }
-                catch (Exception e)
-                {
-                    EngineHost.LogException(e);
-                }
-            }
+            InvokeEach(call => ((UnityAction<T0>)call)(arg0));
         }
     }
 }
