@@ -86,8 +86,9 @@ public static class Scenes
         withSlider.MaxValue = maxValue;
         withSlider.MySlider = Make(name.Replace("Field", "Slider"), field.gameObject).AddComponent<Slider>();
         withSlider.MySlider.onValueChanged.AddListener(withSlider.SliderValueUpdate);
-        field.onValueChanged.AddListener(withSlider.InputFieldValueUpdate);
+        // The value is stored first, so a text that the field then limits is stored again after it.
         field.onValueChanged.AddListener(setValue);
+        field.onValueChanged.AddListener(withSlider.InputFieldValueUpdate);
         return field;
     }
 

@@ -25,6 +25,7 @@ public class CarouselHandler : MonoBehaviour
 
     public void SetIndex(int index)
     {
+        editId = -1;
         StartCoroutine(WaitTillEndOfFrame(index));
     }
 

@@ -22,8 +22,9 @@ public class DragExpensesHandler : MonoBehaviour
 
     private void OnDisable()
     {
-        // Unsubscribes so that a disabled list does not rebuild on refresh.
+        // Unsubscribes so that a disabled list does not rebuild on refresh or take drops twice.
         myController.Refreshed -= ResetList;
+        GetComponent<DropReceive>().OnDropped -= RemoveExpense;
     }
 
     public void CreateIcons()

@@ -16,9 +16,8 @@ public class DreamDetailDisplayHandlerDesktop : MonoBehaviour {
 	void Update () {
         while (FirstRow.transform.childCount > MaxRowElements)
         {
-            // The last child moves first, so the first MaxRowElements keep their order in the
-            // first row.
-            FirstRow.transform.GetChild(FirstRow.transform.childCount-1).SetParent(SecondRow.transform);
+            // The first child past MaxRowElements moves first, so both rows keep their order.
+            FirstRow.transform.GetChild(MaxRowElements).SetParent(SecondRow.transform);
         }
     }
 }

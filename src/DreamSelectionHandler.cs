@@ -20,7 +20,7 @@ public class DreamSelectionHandler : MonoBehaviour {
     private int main;
 
     /// <summary>
-    /// Every enable calls CreateDreamElements again, adding another full set of buttons each time.
+    /// Every enable calls CreateDreamElements, which builds the buttons only once.
     /// </summary>
     private void OnEnable()
     {
@@ -29,6 +29,8 @@ public class DreamSelectionHandler : MonoBehaviour {
 
     private void CreateDreamElements()
     {
+        if (MyDreams.Count > 0)
+            return;
         for(int i = 0; i < MyDreamsDB.GetMainListLength(); i++)
         {
             CreateElement(i);

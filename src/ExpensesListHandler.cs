@@ -226,7 +226,10 @@ public class ExpensesListHandler : MonoBehaviour
             i++;
         }
 
-        PageHandler.CreateAddButton();
+        if (PageHandler != null)
+        {
+            PageHandler.CreateAddButton();
+        }
     }
 
     private IEnumerator WaitForEndOfFrameBeforeConfirmingSelection()

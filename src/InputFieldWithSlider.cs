@@ -77,7 +77,7 @@ public class InputFieldWithSlider : MonoBehaviour {
         val.Replace('.', '\0');
         val.Replace(',', '\0');
         isManualUpdated = true;
-        // In-range values stay, out-of-range ones return with the text as typed, and non-integers
+        // In-range values stay, out-of-range ones become the nearer limit, and non-integers
         // become MinValue.
         if(int.TryParse(val,out int result))
         {
@@ -87,11 +87,11 @@ public class InputFieldWithSlider : MonoBehaviour {
                 { }
                 else
                 {
-                    return;
+                    myField.text = MinValue.ToString();
                 }
             else
             {
-                return;
+                myField.text = MaxValue.ToString();
             }
         }
         else

@@ -42,7 +42,7 @@ public class ScriptableExpensesHandler : ScriptableObject
   }
   public void ModifyExpense(int ID,int price,int index,int months)
   {
-    TotalExpensesList[index] = new SimpleExpense(ID, price, index, months);
+    TotalExpensesList[index] = new SimpleExpense(ID, price, TotalExpensesList[index].List, months);
     if (Updated != null)
       Updated();
   }

@@ -24,6 +24,7 @@ public class DreamTests
     public void APressedDreamShowsItsDetailsAndTheConfirmedOneIsStored()
     {
         Assert.Contains("MainDream(Clone): Viaggio", App.Start());
+        GameObject dreamIcons = Program.Find("DreamIcons");
         string shown = App.Run("click Viaggio");
         Assert.Contains("DetailedDreams shown", shown);
         Assert.Contains("DetailedDream(Clone): Viaggio in Asia", shown);
@@ -33,6 +34,9 @@ public class DreamTests
         Assert.Contains("DreamSelection hidden", shown);
         Assert.Equal(1, Scenes.DreamSelected.MainID);
         Assert.Equal(2, Scenes.DreamSelected.DetailID);
+        dreamIcons.transform.parent.gameObject.SetActive(true);
+        App.Run("wait 0.1");
+        Assert.Equal(3, dreamIcons.transform.childCount);
     }
 
     [Fact]
@@ -78,11 +82,14 @@ public class DreamPanelTests
     }
 
     [Fact]
-    public void TextThatIsNoNumberStoresZero()
+    public void TextThatIsNoNumberStoresZeroAndANumberOverTheMaximumTheMaximum()
     {
         App.Start(App.Tablet);
         App.Run("type DreamPriceField 12000", "type DreamPriceField abc");
         Assert.Equal(0, App.Controller.DreamValue);
+        App.Run("type DreamPriceField 200000");
+        Assert.Equal("100000", App.Get<InputField>("DreamPriceField").text);
+        Assert.Equal(100000, App.Controller.DreamValue);
     }
 
     [Fact]

@@ -49,13 +49,17 @@ public class CalculatorTests
 public class ScriptableExpensesHandlerTests
 {
     [Fact]
-    public void IDOfTellsPastTheEndFromTheOtherList()
+    public void IDOfTellsPastTheEndFromTheOtherListAndAModifiedExpenseKeepsItsList()
     {
         ScriptableExpensesHandler handler = ScriptableObject.CreateInstance<ScriptableExpensesHandler>();
         handler.AddExpense(3, 100, 0, -1);
         Assert.Equal(3, handler.IDOf(0, 0));
         Assert.Equal(-2, handler.IDOf(0, 1));
         Assert.Equal(-1, handler.IDOf(1, 0));
+        handler.AddExpense(4, 50, 0, -1);
+        handler.ModifyExpense(4, 80, 1, -1);
+        Assert.Equal(4, handler.IDOf(1, 0));
+        Assert.Equal(180, handler.TotalExpense(0));
     }
 
     [Fact]
