@@ -62,7 +62,7 @@ public class Calculator : MonoBehaviour
     public bool WillSavingsExceedSalary(int saving)
     {
         // Uses >=, so a saving that uses exactly the rest of the salary counts as too much.
-        // WillSalaryByLessThanExpenses uses >, so an exact match passes there.
+        // WillSalaryBeLessThanExpenses uses >, so an exact match passes there.
         return GUIController.GetTotalByMonth(0) + saving >= GUIController.SalaryValue;
     }
 
@@ -72,7 +72,7 @@ public class Calculator : MonoBehaviour
             GUIController.SalaryValue;
     }
 
-    public bool WillSalaryByLessThanExpenses(int newSalary)
+    public bool WillSalaryBeLessThanExpenses(int newSalary)
     {
         return GUIController.GetTotalByMonth(0) + GUIController.SavingValue > newSalary;
     }

@@ -212,17 +212,17 @@ public class ExpensesListHandler : MonoBehaviour
 
     private void CreateListIcons()        //!< This function loops through the list of expenses and creates an icon for each one of them.
     {
-        int temp = 0, price = 0, i = 0;
+        int ID = 0, price = 0, i = 0;
 
         // Walks positions from 0 until GetIDOfElement returns -1; other negative IDs get no icon.
         // The price is read at the same position.
-        while(temp != -1)
+        while(ID != -1)
         {
-            temp = GameObject.FindGameObjectWithTag("GUIController").GetComponent<GUIMainController>().GetIDOfElement(i, (int)MyListIndex);
+            ID = GameObject.FindGameObjectWithTag("GUIController").GetComponent<GUIMainController>().GetIDOfElement(i, (int)MyListIndex);
             price = GameObject.FindGameObjectWithTag("GUIController").GetComponent<GUIMainController>().GetPriceOfElement(i);
 
-            if (temp >= 0)
-                CreateExpenseIcon(temp, price);
+            if (ID >= 0)
+                CreateExpenseIcon(ID, price);
             i++;
         }
 

@@ -98,7 +98,7 @@ public class GUIMainController : MonoBehaviour
       // The value is stored even when the warning below is shown; the popup only warns.
       salaryValue = value;
       Calculator mainCalculator = GameObject.FindGameObjectWithTag("Calculator").GetComponent<Calculator>();
-      if (mainCalculator.WillSalaryByLessThanExpenses(value))//if salary is to be lowered
+      if (mainCalculator.WillSalaryBeLessThanExpenses(value))//if salary is to be lowered
       {
         ShowErrorPopUp(PopUpErrorCode.TOO_LOW_SALARY);
       }
@@ -244,7 +244,7 @@ public class GUIMainController : MonoBehaviour
   #region GUI Function
   public void SetResultText(int months)
   {
-    I2.Loc.LocalizationParamsManager localizationParamsManager = ResultText.GetComponent<I2.Loc.LocalizationParamsManager>();
+    LocalizationParamsManager localizationParamsManager = ResultText.GetComponent<I2.Loc.LocalizationParamsManager>();
     Calculator mainCalculator = GameObject.FindGameObjectWithTag("Calculator").GetComponent<Calculator>();
     // -1 means the goal is never reached: show 0 months and the expense warning instead of a
     // result.
@@ -257,28 +257,28 @@ public class GUIMainController : MonoBehaviour
     else//if everything is fine with parameters
     {
       float interestValue = 0;
-      int interestPercent = 0;
+      int years = 0;
       localizationParamsManager.SetParameterValue("MONTHS", months.ToString(), true);
-      // Interest uses a capped horizon. Over 240 months uses 240 and 20%, 121 to 240 uses 120 and
-      // 10%, and up to 120 gives 0 and 0. For example, 300 months calls CalculateInterest(240).
+      // Interest uses a capped horizon. Over 240 months uses 240 and 20 years, 121 to 240 uses 120
+      // and 10 years, and up to 120 gives 0 and 0. For example, 300 months calls CalculateInterest(240).
       if (months > 240)
       {
         interestValue = mainCalculator.CalculateInterest(240);
-        interestPercent = 20;
+        years = 20;
       }
       else if (months > 120)
       {
         interestValue = mainCalculator.CalculateInterest(120);
-        interestPercent = 10;
+        years = 10;
       }
 
-      MyErrorPopUp.SetValues(months,interestValue,interestPercent);
+      MyErrorPopUp.SetValues(months,interestValue,years);
       ShowErrorPopUp(PopUpErrorCode.RESULT_GENERATED);
     }
   }
   public void SetSavingsText(int val)
   {
-    I2.Loc.LocalizationParamsManager localizationParamsManager = SavingsText.GetComponent<I2.Loc.LocalizationParamsManager>();
+    LocalizationParamsManager localizationParamsManager = SavingsText.GetComponent<I2.Loc.LocalizationParamsManager>();
     // Negative savings are shown as 0.
     if (val <= 0)
       val = 0;

@@ -70,12 +70,12 @@ public class NFCHandler : MonoBehaviour {
 
     private void ReadXML()
     {
-        XmlSerializer writer = new XmlSerializer(typeof(Element));
+        XmlSerializer reader = new XmlSerializer(typeof(Element));
 
 
         using (StreamReader stream = new StreamReader(XMLPath))
         {
-            Element el = (Element)writer.Deserialize(stream);
+            Element el = (Element)reader.Deserialize(stream);
             Debug.Log(el.id);
             Debug.Log(el.ParsedID);
             // The file numbers dreams from 1 and dreams are indexed from 0, so state "xxx3" gives

@@ -47,12 +47,12 @@ public class ScriptableExpensesHandler : ScriptableObject
       Updated();
   }
 
-  public void AddExpense(int ID, int price, int index, int months)
+  public void AddExpense(int ID, int price, int listIndex, int months)
   {
     // A duplicate ID is ignored and no Updated event fires.
     if (Contains(ID))//if expenses is already added
       return;
-    TotalExpensesList.Add(new SimpleExpense(ID, price, index,months));
+    TotalExpensesList.Add(new SimpleExpense(ID, price, listIndex,months));
     if (Updated != null)
       Updated();
   }

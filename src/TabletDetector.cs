@@ -28,10 +28,10 @@ public class TabletDetector : MonoBehaviour {
         // Pixels divided by dpi gives inches. For example, 1920/320 = 6 and 1080/320 = 3.375, for
         // a diagonal of about 6.9. If Screen.dpi is 0, these become infinite and the device counts
         // as a tablet.
-        float horizontalResolution = Screen.width / Screen.dpi;
-        float verticalResolution = Screen.height / Screen.dpi;
+        float widthInches = Screen.width / Screen.dpi;
+        float heightInches = Screen.height / Screen.dpi;
 
-        float androidDiagonalScreenInches = Mathf.Sqrt(Mathf.Pow(horizontalResolution, 2) + Mathf.Pow(verticalResolution, 2));
+        float androidDiagonalScreenInches = Mathf.Sqrt(Mathf.Pow(widthInches, 2) + Mathf.Pow(heightInches, 2));
         if (androidDiagonalScreenInches >= MinimumTabletScreenSizeInches)
         {
             return true;
