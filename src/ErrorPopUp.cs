@@ -94,8 +94,8 @@ public class ErrorPopUp : MonoBehaviour {
     /// </summary>
     string MonthStringComposer(int months)
     {
-        int years = (int)months / 12;
-        int months_cut = (int)(months - years * 12);
+        int years = months / 12;
+        int months_cut = months - years * 12;
 
         string s = string.Empty;
 

@@ -125,7 +125,7 @@ public class InputDialogHandler : MonoBehaviour {
 
         if(float.TryParse(MyMonthsInputField.text, out float val))
         {
-            MyMonthsInputField.text = (val).ToString();
+            MyMonthsInputField.text = val.ToString();
         }
         else
         {

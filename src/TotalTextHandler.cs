@@ -11,7 +11,7 @@ public class TotalTextHandler : MonoBehaviour
 
     private void OnEnable()
     {
-        GameObject.FindGameObjectWithTag("GUIController").GetComponent<GUIMainController>().Refreshed += new GUIMainController.RefreshEvent(UpdateText);
+        GameObject.FindGameObjectWithTag("GUIController").GetComponent<GUIMainController>().Refreshed += UpdateText;
         UpdateText();
     }
 
@@ -21,9 +21,7 @@ public class TotalTextHandler : MonoBehaviour
         // exception is swallowed.
         try
         {
-            // A new delegate still unsubscribes, because delegates compare equal by target and
-            // method.
-            GameObject.FindGameObjectWithTag("GUIController").GetComponent<GUIMainController>().Refreshed -= new GUIMainController.RefreshEvent(UpdateText);
+            GameObject.FindGameObjectWithTag("GUIController").GetComponent<GUIMainController>().Refreshed -= UpdateText;
         }
         catch
         {

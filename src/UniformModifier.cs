@@ -20,7 +20,6 @@ public class UniformModifier : ProceduralImageModifier {
     /// </summary>
     public override Vector4 CalculateRadius(Rect imageRect)
     {
-        float newRadius = radius;
-        return new Vector4(newRadius, newRadius, newRadius, newRadius);
+        return new Vector4(radius, radius, radius, radius);
     }
 }
