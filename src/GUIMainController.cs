@@ -244,7 +244,7 @@ public class GUIMainController : MonoBehaviour
   #region GUI Function
   public void SetResultText(int months)
   {
-    LocalizationParamsManager localizationParamsManager = ResultText.GetComponent<I2.Loc.LocalizationParamsManager>();
+    LocalizationParamsManager localizationParamsManager = ResultText.GetComponent<LocalizationParamsManager>();
     Calculator mainCalculator = GameObject.FindGameObjectWithTag("Calculator").GetComponent<Calculator>();
     // -1 means the goal is never reached: show 0 months and the expense warning instead of a
     // result.
@@ -260,7 +260,8 @@ public class GUIMainController : MonoBehaviour
       int years = 0;
       localizationParamsManager.SetParameterValue("MONTHS", months.ToString(), true);
       // Interest uses a capped horizon. Over 240 months uses 240 and 20 years, 121 to 240 uses 120
-      // and 10 years, and up to 120 gives 0 and 0. For example, 300 months calls CalculateInterest(240).
+      // and 10 years, and up to 120 gives 0 and 0. For example, 300 months calls
+      // CalculateInterest(240).
       if (months > 240)
       {
         interestValue = mainCalculator.CalculateInterest(240);
@@ -278,7 +279,7 @@ public class GUIMainController : MonoBehaviour
   }
   public void SetSavingsText(int val)
   {
-    LocalizationParamsManager localizationParamsManager = SavingsText.GetComponent<I2.Loc.LocalizationParamsManager>();
+    LocalizationParamsManager localizationParamsManager = SavingsText.GetComponent<LocalizationParamsManager>();
     // Negative savings are shown as 0.
     if (val <= 0)
       val = 0;
